@@ -25,7 +25,7 @@ namespace GHI.Premium.IO
         public PersistentStorage(string deviceId)
         {
             string card = Environment.GetEnvironmentVariable("SD_CARD");
-            if (string.IsNullOrEmpty(card) || !Directory.Exists(card))
+            if (!Directory.Exists(card))
             {
                 throw new IOException("No " + deviceId + " card: set SD_CARD to the card's folder");
             }
