@@ -70,7 +70,7 @@ namespace SDCardTest
             {
                 try
                 {
-                    Val = (int)filestreamReader.ReadByte();
+                    Val = filestreamReader.ReadByte();
                     BytesTotal += 1;
                     barr[0] = (byte)Val;
                     carr = Encoding.UTF8.GetChars(barr);
