@@ -18,15 +18,12 @@ namespace SDCardTest
 
         public static string TimeNowMilliSeconds()
         {
-            System.DateTime TimeNow = System.DateTime.Now;
-            string TimeNowString = TimeNow.ToString("MMM dd, yyyy; HH:mm:ss.fff;");
-            return TimeNowString;
+            return System.DateTime.Now.ToString("MMM dd, yyyy; HH:mm:ss.fff;");
         }
 
         public static void Main()
         {
-            System.DateTime tempTime = RealTimeClock.GetTime();
-            Utility.SetLocalTime(tempTime);
+            Utility.SetLocalTime(RealTimeClock.GetTime());
             Debug.Print("\r\n" + System.DateTime.Now.ToString() + " Starting Program ...\r\n");
             PersistentStorage SDCard = new PersistentStorage("SD");
             SDCard.MountFileSystem();
