@@ -51,8 +51,6 @@ namespace SDCardTest
             //SD CARD READ SPEED TEST
             int FileIndex = 164; // File number to use
             int BytesTotal = 0;
-            
-            BytesTotal = 0;
            
             //Open and Read File on SD Card Testing with FileStream from MFDN
             filestreamReader = new FileStream(files[FileIndex], FileMode.Open, FileAccess.Read);
